@@ -175,7 +175,7 @@ class MessageFieldInfo
                            return 0;
                     if (fieldTag == WireFormat.STRING && ((string)val).Equals(defaultSVal))
                            return 0;
-                    if (fieldTag == WireFormat.LIST && _v.isEmpty((ICollection<Message>)val))
+                    if (fieldTag == WireFormat.LIST && _v.isEmpty((IEnumerable<Message>)val))
                            return 0;
                     if (fieldTag == WireFormat.LONG && (long)val == defaultIVal)
                         return 0;
