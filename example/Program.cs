@@ -1,6 +1,7 @@
 // The start: plays the engine's part and Lua's part, calling the game's scripts as a Lua script
 // would, and prints what comes back.
 using System;
+using UnityEngine;
 
 // Message layer: a typed message and one the server defines at run time.
 MessageMgr mgr = MessageMgr.Instance;
@@ -24,3 +25,26 @@ foreach (Message msg in new[] { login, rank })
 }
 mgr.AddAlias(7, "gold");
 Console.WriteLine($"alias 7: {mgr.GetAlias(7)}, alias 8: {mgr.GetAlias(8)}");
+
+// Scene: the engine's part. The camera follows the player, the bar turns toward the camera, the
+// effect goes after 0.5 s and the model hears an animation event.
+Transform player = new GameObject("player").transform;
+var cameraObject = new GameObject("camera");
+cameraObject.transform.position = new Vector3(0, 5, -10);
+Camera camera = cameraObject.AddComponent<Camera>();
+cameraObject.AddComponent<CameraFollow>().Init(player);
+var bar = new GameObject("blood bar").AddComponent<BloodLookAt>();
+bar.lookCamera = camera;
+var effect = new GameObject("effect");
+effect.AddComponent<AutoDestroy>().lifeTime = 0.25f;
+var model = new GameObject("model");
+string animEvent = "";
+model.AddComponent<AnimEventListener>().animEventFun = s => animEvent = s;
+for (int frame = 1; frame <= 4; frame++)
+{
+    player.position = new Vector3(frame, 0, frame * 2);
+    if (frame == 2)
+        model.SendMessage("onAnimEvent", "attack");
+    Engine.RunFrame(0.1f);
+    Console.WriteLine($"frame {frame}: camera {camera.transform.position}, bar {bar.transform.rotation}, event \"{animEvent}\", effect {(effect ? "alive" : "gone")}");
+}
