@@ -1,7 +1,9 @@
 // The start: plays the engine's part and Lua's part, calling the game's scripts as a Lua script
 // would, and prints what comes back.
 using System;
+using System.Runtime.InteropServices;
 using UnityEngine;
+using Java = com.eltenor.@base.PlatformUtil;
 
 // Message layer: a typed message and one the server defines at run time.
 MessageMgr mgr = MessageMgr.Instance;
@@ -48,3 +50,31 @@ for (int frame = 1; frame <= 4; frame++)
     Engine.RunFrame(0.1f);
     Console.WriteLine($"frame {frame}: camera {camera.transform.position}, bar {bar.transform.rotation}, event \"{animEvent}\", effect {(effect ? "alive" : "gone")}");
 }
+
+// Platform layer, as Lua calls it. Android goes through PlatformUtil to the device's Java side,
+// whose facts the host sets here.
+(Java.deviceId, Java.channel, Java.versionCode) = ("android-0001", "official", 42);
+PlatformUtil platform = PlatformUtil.Instance;
+platform.copy2Clipboard("invite code 8848");
+Console.WriteLine($"Android clipboard: \"{platform.pasteByClipboard()}\"; device {platform.getDeviceId()}, channel {platform.getChannel()}, version {platform.getVersionCode()}");
+platform.vibrate(200);
+Console.WriteLine($"Android vibrating: {Java.vibration} ms");
+platform.wechatLogin("wx-app", "https://game.example.com/wx/");
+Console.WriteLine($"Android wxLogin asked with: {string.Join(", ", Java.login)}");
+platform.wechatPay("gh_shop", "pages/pay?item=1");
+Console.WriteLine($"Android pay requests: {Java.payRequests.Count}, paid: {Java.paid}");
+
+// iOS on a device: the app's native layer, and the WeChat login the scheduler runs 0.5 s later.
+Application.platform = RuntimePlatform.IPhonePlayer;
+var ios = new IosPlatform();
+ios.copy2Clipboard("from iOS");
+Console.WriteLine($"iOS clipboard: \"{ios.pasteByClipboard()}\"");
+ios.wechatLogin("wx-app", "https://game.example.com/wx/");
+for (int frame = 1; frame <= 3; frame++)
+{
+    Engine.RunFrame(0.25f);
+    Console.WriteLine($"iOS frame {frame} ({frame * 0.25f:F2} s): native calls {_record().Trim().Replace("\n", ", ")}");
+}
+
+[DllImport("__Internal")]
+static extern string _record();
