@@ -55,16 +55,15 @@ public class Scheduler : MonoBehaviour
 
     void Update()
     {
-        foreach (string name in new List<string>(timers.Keys))
+        foreach (KeyValuePair<string, Timer> pair in new List<KeyValuePair<string, Timer>>(timers))
         {
-            if (!timers.TryGetValue(name, out Timer timer))
-                continue;
+            Timer timer = pair.Value;
             timer.wait -= Time.deltaTime;
-            // A timer that is done, or replaced by its own func, stops here.
-            while (timer.wait <= 0 && timers.TryGetValue(name, out Timer current) && current == timer)
+            // A timer that is done, or replaced in the meantime, stops here.
+            while (timer.wait <= 0 && timers.TryGetValue(pair.Key, out Timer current) && current == timer)
             {
                 if (--timer.times <= 0)
-                    timers.Remove(name);
+                    timers.Remove(pair.Key);
                 timer.wait += timer.interval;
                 timer.func();
             }
