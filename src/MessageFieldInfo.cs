@@ -104,7 +104,7 @@ class MessageFieldInfo
                     }
                     else if (fieldTag == WireFormat.LONG)
                     {
-                        return defaultIVal;
+                        return (long)defaultIVal;
                     }
                     else if (fieldTag == WireFormat.INT_ARRAY)
                     {
