@@ -77,21 +77,21 @@ class WireFormat
     {
         switch (type)
         {
-            case 1:
+            case INT:
                 return "int";
-            case 3:
+            case SYINT:
                 return "syint";
-            case 2:
+            case STRING:
                 return "string";
-            case 5:
+            case LIST:
                 return "list";
-            case 4:
+            case OBJECT:
                 return "object";
-            case 6:
+            case LONG:
                 return "long";
-            case 7:
+            case INT_ARRAY:
                 return "int[]";
-            case 0:
+            case STRING_ARRAY:
                 return "string[]";
         }
         return type + "";
