@@ -142,8 +142,7 @@ class WireFormat
     public static short GetInt16(byte[] data, int offset)
     {
         // Reads two bytes, big-endian. 01 02 gives 258, and FF FF gives -1 after the short cast.
-        return (short)((0 << 8)
-                                | ((data[offset++] << 8) & 0xff00)
+        return (short)(((data[offset++] << 8) & 0xff00)
                                 | ((data[offset++] << 0) & 0xff));
     }
 
