@@ -60,7 +60,7 @@ public class WinPlatform : IPlatform
         
     }
 
-    public void wechatPay(string code,string payMoney)
+    public void wechatPay(string userName,string path)
     {
         
     }
